@@ -240,9 +240,10 @@ public class GameController : MonoBehaviour {
 		yield return new WaitForSeconds (1.5f);
         MoPubAds.showAd(MoPubAds._interstitialOnGameOverId);
         Gamedialoge.SetActive (true);
-		// Called without the FreeMode check, so completing a FreeMode level reaches a null timer
-		// here.
-		t.pause ();
+		if (Application.loadedLevelName != "FreeMode") 
+		{
+			t.pause ();
+		}
 
 		// Unlocks the next level only when this scene is at or past the highest unlocked one, so
 		// replaying old levels does not raise it.
@@ -458,8 +459,7 @@ public class GameController : MonoBehaviour {
     {
 		this.GetComponent<AudioSource>().PlayOneShot(TouchSound);
         PlayerPrefs.SetInt("CurrentLevel", PlayerPrefs.GetInt("CurrentLevel") + 1);
-        // Reloads the same scene and relies on the stored CurrentLevel to select the next stage.
-        Application.LoadLevel(Application.loadedLevel);
+        Application.LoadLevel(Application.loadedLevel + 1);
     }
 
     public void OkBtnClick()

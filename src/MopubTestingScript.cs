@@ -47,6 +47,6 @@ public class MopubTestingScript : MonoBehaviour {
 
 	public void showInterstitial(string adUnit)
 	{
-
+		MoPubAds.showAd(adUnit);
 	}
 }
