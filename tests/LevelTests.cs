@@ -18,7 +18,7 @@ public class LevelTests : Play
 
 		Do("click UiCamera OkBtnClick", "frames 125");
 		Assert.Equal(7.06f, Get("Names").transform.position.x, 2);
-		Assert.Contains("sprite Names: l1", Do("frames 125", "show"));
+		Assert.Contains("sprite Names: Names/l1", Do("frames 125", "show"));
 		Assert.Equal(20.9f, Get("Names").transform.position.x, 2);
 	}
 
@@ -198,7 +198,7 @@ public class LevelTests : Play
 		CompleteLevel();
 		string output = Do("click UiCamera OnNextClick", "frames 2", "show");
 		Assert.Equal(3, Application.loadedLevel);
-		Assert.Contains("sprite Names: l2", output);
+		Assert.Contains("sprite Names: Names/l2", output);
 	}
 
 	[Fact]

@@ -248,7 +248,7 @@ namespace UnityEngine
 			return Load(path, typeof(Object));
 		}
 
-		// A clip for Resources/<path>.wav, a sprite for any other file there, named as the file.
+		// A clip for Resources/<path>.wav, a sprite for any other file there, named after the path.
 		public static Object Load(string path, Type type)
 		{
 			string dir = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", System.IO.Path.GetDirectoryName(path));
@@ -256,7 +256,7 @@ namespace UnityEngine
 			string file = System.IO.Directory.Exists(dir) ? System.IO.Directory.GetFiles(dir, name + ".*").FirstOrDefault() : null;
 			if (file == null)
 				return null;
-			Object asset = file.EndsWith(".wav") ? new AudioClip(name) : new Sprite(name);
+			Object asset = file.EndsWith(".wav") ? new AudioClip(path) : new Sprite(path);
 			return type.IsInstanceOfType(asset) ? asset : null;
 		}
 	}
