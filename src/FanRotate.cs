@@ -9,8 +9,6 @@ public class FanRotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	// Time.fixedTime grows all level, so the per-frame angle keeps increasing and the fan spins
-	// faster the longer the level runs.
-	transform.Rotate(0, 0, Time.fixedTime * 5);
+	transform.Rotate(0, 0, Time.deltaTime * 5);
 	}
 }

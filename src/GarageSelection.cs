@@ -231,10 +231,12 @@ public class GarageSelection : MonoBehaviour {
 		if (StoreScore.isPaint) 
 		{
 			LockImg.SetActive (false);
+			BuyBtn.SetActive (false);
 		} 
 		else 
 		{
 			LockImg.SetActive (true);
+			BuyBtn.SetActive (true);
 		}
 	}
 	

@@ -64,6 +64,8 @@ public class GarageTests : Play
 		Do("click Garage BuyBtnClick");
 		Assert.False(Active("BuyDialog"));
 		Assert.Equal(1000, PlayerPrefs.GetInt("Score"));
+		Do("click Garage PaintClick");
+		Assert.True(Active("LockImg") && Active("BuyBtn"));
 		Do("click Garage UpgradeVehicle");
 		Assert.True(Active("LockImg") && Active("BuyBtn"));
 	}
