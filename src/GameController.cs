@@ -123,8 +123,6 @@ public class GameController : MonoBehaviour {
             Pausebutton.SetActive(false);
         	
 
-		Ray ray = Hcamera.ScreenPointToRay (Input.mousePosition);
-
 
 	}
 

@@ -163,12 +163,6 @@ namespace UnityEngine
 		public Transform transform { get { return collider.transform; } }
 	}
 
-	public struct Ray
-	{
-		public Vector3 origin;
-		public Vector3 direction;
-	}
-
 	public static class Physics
 	{
 		// The nearest active collider along the ray; one that holds the origin is passed over.

@@ -71,7 +71,6 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static Vector3 mousePosition;
 		public static List<Touch> touches = new List<Touch>();
 
 		public static int touchCount { get { return touches.Count; } }
@@ -145,10 +144,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public Ray ScreenPointToRay(Vector3 position)
-		{
-			return new Ray { origin = transform.position, direction = new Vector3(0, 0, 1) };
-		}
 	}
 
 	public class SpriteRenderer : Component
