@@ -99,8 +99,7 @@ public class GameController : MonoBehaviour {
 	{
 		Sp = GameObject.Find ("Names").GetComponent<SpriteRenderer> ();
 		// Level name sprites are numbered from scene index minus one, so scene 3 loads "Names/l2".
-		Sprite s = Resources.Load ("Names/l" + (Application.loadedLevel - 1), typeof(Sprite)) as Sprite;
-		Sp.sprite = s;
+		Sp.sprite = Resources.Load ("Names/l" + (Application.loadedLevel - 1), typeof(Sprite)) as Sprite;
 		iTween.MoveTo (Sp.gameObject,
 		               iTween.Hash 
 		               ("x",7.06f, "time", 2.5f,"easetype",iTween.EaseType.easeInOutElastic,
